@@ -1,0 +1,16 @@
+using System;
+using System.Web.UI;
+
+namespace IE9test
+{
+    public partial class About : Page
+    {
+        /// <summary>
+        /// Nothing runs on load. The page's content comes from markup.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

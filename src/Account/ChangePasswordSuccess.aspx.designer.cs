@@ -1,0 +1,6 @@
+namespace IE9test.Account {
+    
+    
+    public partial class ChangePasswordSuccess {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+
+namespace IE9test
+{
+    /// <summary>
+    /// Application and session events are wired by name. Every handler is empty, so no startup,
+    /// error or session logic runs here.
+    /// </summary>
+    public class Global : System.Web.HttpApplication
+    {
+
+        private void Application_Start(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Application_End(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Application_Error(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Session_Start(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Session_End(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
