@@ -1,0 +1,1 @@
+<%@ Application Inherits="IE9test.Global" Language="C#" %>
