@@ -48,7 +48,7 @@ namespace IE9test.Tests
 
     public record Answer(int Status, string Location, string Body)
     {
-        public string Text => WebUtility.HtmlDecode(Regex.Replace(Body, @"<[^>]+>|\s+", " "));
+        public string Text => WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(Body, "<[^>]+>", ""), @"\s+", " "));
     }
 
     /// <summary>A visitor with its own cookies, who follows no redirect by itself.</summary>
