@@ -22,7 +22,6 @@ http {
         location / {
             index Default.aspx;
             include /etc/nginx/fastcgi_params;
-            fastcgi_param HTTP_HOST \$host:\$server_port;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
             fastcgi_pass unix:$run/fastcgi.sock;
