@@ -25,10 +25,11 @@ namespace IE9test.Tests
                 dir = Path.GetDirectoryName(dir);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Root = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            var start = new ProcessStartInfo("bash", "run.sh") { WorkingDirectory = dir };
-            start.Environment["PORT"] = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            Root = "http://127.0.0.1:" + port;
+            var start = new ProcessStartInfo("bash", "run.sh") { WorkingDirectory = dir };
+            start.Environment["PORT"] = port.ToString();
             process = Process.Start(start);
             var client = new Client(this);
             for (var until = DateTime.Now.AddMinutes(4); ; Thread.Sleep(1000))
