@@ -37,8 +37,7 @@ namespace IE9test
         /// </summary>
         protected void buildDynamicColumns()
         {
-            DataSet ds = new DataSet();
-            ds = FillDataSet();
+            DataSet ds = FillDataSet();
             UltraGridColumn col;
             for (int i = 0; i < ds.Tables[0].Columns.Count; i++)
             {
@@ -130,8 +129,7 @@ namespace IE9test
            
         protected void bindDataToGrid()
         {
-            DataSet ds = new DataSet();
-            ds = FillDataSet();
+            DataSet ds = FillDataSet();
 
             // Six fixed sample rows, all under India.
             DataRow drow1 = createRowobj(ds, "India", "AP", "Hyderabad");
